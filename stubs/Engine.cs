@@ -155,8 +155,9 @@ namespace UnityEngine
         {
             transform.position += velocity * Time.deltaTime;
             double a = turnRate * Time.deltaTime * Math.PI / 180;
+            float cos = (float)Math.Cos(a), sin = (float)Math.Sin(a);
             Vector3 f = transform.forward;
-            transform.forward = new Vector3((float)(f.x * Math.Cos(a) + f.z * Math.Sin(a)), f.y, (float)(f.z * Math.Cos(a) - f.x * Math.Sin(a)));
+            transform.forward = new Vector3(f.x * cos + f.z * sin, f.y, f.z * cos - f.x * sin);
         }
     }
 
