@@ -76,6 +76,6 @@ public class Player : MonoBehaviour
     {
         _body = GetComponent<Rigidbody>();
         // Requires a Rigidbody on this object; pins the centre of mass to the local origin.
-        _body.centerOfMass = new Vector3(0, 0, 0);
+        _body.centerOfMass = Vector3.zero;
     }
 }
