@@ -35,7 +35,7 @@ public static class GameObjectEx
     }
     #endregion
     /// <summary>
-    /// Get componet
+    /// Get component
     /// </summary>
     public static T Get<T>(this GameObject go) where T:Component
     {
