@@ -13,7 +13,7 @@ public class UniAdsMgr : SingletonMono<UniAdsMgr>
 
     public void Play()
     {
-        Play(x => { return; });
+        Play(x => { });
     }
 
     public void Play(Action<ShowResult> cb)
